@@ -6,7 +6,7 @@ namespace XRD_ver2
     /// Static formulas keyed by CryType codes: 3 cubic, 5 hexagonal, 6 tetragonal, 9 orthorhombic,
     /// 13 monoclinic. Lattice constants and lambda must share one length unit.
     /// </summary>
-    class CalcEq
+    public class CalcEq
     {
         //주어진 Miller Index(h,k,l)와 격자 상수에 대한 2Theta 값 계산
         public static double calcXRD(int CryType, double h, double k, double l, double a, double b, double c, double lambda, double alpha, double beta, double gamma)

@@ -68,7 +68,7 @@ namespace XRD_ver2
                 // the planes.
                 double d1 = 1 / Math.Sqrt((h1 * h1 + k1 * k1 + h1 * k1) * (4.0 / 3.0) * (1 / (a * a)) + (l1 * l1 / (c * c)));
                 double d2 = 1 / Math.Sqrt((h2 * h2 + k2 * k2 + h2 * k2) * (4.0 / 3.0) * (1 / (a * a)) + (l2 * l2 / (c * c)));
-                return (Math.Acos(d1 * d2 * ((h1 * h2 + k1 * k2 + 0 * (h1 * k2 + k1 * h2)) * (4.0 / 3.0) * (1 / (a * a)) + (l1 * l2 / (c * c)))) * (180 / Math.PI));
+                return (Math.Acos(d1 * d2 * ((h1 * h2 + k1 * k2 + 0.5 * (h1 * k2 + k1 * h2)) * (4.0 / 3.0) * (1 / (a * a)) + (l1 * l2 / (c * c)))) * (180 / Math.PI));
             }
             //Tetragonal
             else if (CryType == 6)

@@ -55,10 +55,9 @@ namespace XRD_ver2
             //Cubic
             if (CryType == 3)
             {
-                // An all-zero index gives 0/0, which is NaN. Rounding can push the ratio just past
-                // ±1, and Acos then also returns NaN.
-                return ((Math.Acos((h1 * h2 + k1 * k2 + l1 * l2) /
-                    (Math.Sqrt(h1 * h1 + k1 * k1 + l1 * l1) * Math.Sqrt(h2 * h2 + k2 * k2 + l2 * l2)))) * (180 / Math.PI));
+                // An all-zero index gives 0/0, which is NaN.
+                return ((Math.Acos(Math.Max(-1, Math.Min(1, (h1 * h2 + k1 * k2 + l1 * l2) /
+                    (Math.Sqrt(h1 * h1 + k1 * k1 + l1 * l1) * Math.Sqrt(h2 * h2 + k2 * k2 + l2 * l2)))))) * (180 / Math.PI));
             }
             //Hexagonal
             else if (CryType == 5)
@@ -68,21 +67,21 @@ namespace XRD_ver2
                 // the planes.
                 double d1 = 1 / Math.Sqrt((h1 * h1 + k1 * k1 + h1 * k1) * (4.0 / 3.0) * (1 / (a * a)) + (l1 * l1 / (c * c)));
                 double d2 = 1 / Math.Sqrt((h2 * h2 + k2 * k2 + h2 * k2) * (4.0 / 3.0) * (1 / (a * a)) + (l2 * l2 / (c * c)));
-                return (Math.Acos(d1 * d2 * ((h1 * h2 + k1 * k2 + 0.5 * (h1 * k2 + k1 * h2)) * (4.0 / 3.0) * (1 / (a * a)) + (l1 * l2 / (c * c)))) * (180 / Math.PI));
+                return (Math.Acos(Math.Max(-1, Math.Min(1, d1 * d2 * ((h1 * h2 + k1 * k2 + 0.5 * (h1 * k2 + k1 * h2)) * (4.0 / 3.0) * (1 / (a * a)) + (l1 * l2 / (c * c)))))) * (180 / Math.PI));
             }
             //Tetragonal
             else if (CryType == 6)
             {
                 double d1 = 1 / Math.Sqrt((h1 * h1 + k1 * k1) / (a * a) + (l1 * l1 / (c * c)));
                 double d2 = 1 / Math.Sqrt((h2 * h2 + k2 * k2) / (a * a) + (l2 * l2 / (c * c)));
-                return (Math.Acos(d1 * d2 * ((h1 * h2 + k1 * k2) / (a * a) + (l1 * l2 / (c * c)))) * (180 / Math.PI));
+                return (Math.Acos(Math.Max(-1, Math.Min(1, d1 * d2 * ((h1 * h2 + k1 * k2) / (a * a) + (l1 * l2 / (c * c)))))) * (180 / Math.PI));
             }
             //Orthohombic
             else if (CryType == 9)
             {
                 double d1 = 1 / Math.Sqrt((h1 * h1) / (a * a) + (k1 * k1) / (b * b) + (l1 * l1) / (c * c));
                 double d2 = 1 / Math.Sqrt((h2 * h2) / (a * a) + (k2 * k2) / (b * b) + (l2 * l2) / (c * c));
-                return (Math.Acos(d1 * d2 * ((h1 * h2) / (a * a) + (k1 * k2) / (b * b) + (l1 * l2) / (c * c))) * (180 / Math.PI));
+                return (Math.Acos(Math.Max(-1, Math.Min(1, d1 * d2 * ((h1 * h2) / (a * a) + (k1 * k2) / (b * b) + (l1 * l2) / (c * c))))) * (180 / Math.PI));
             }
             else
             {

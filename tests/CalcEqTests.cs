@@ -37,6 +37,10 @@ public class CalcEqTests
     {
         Assert.Equal(60, CalcEq.calcAngle(5, 1, 0, 0, 0, 1, 0, 3.21, 3.21, 5.21), 1e-3);
         Assert.Equal(38.958, CalcEq.calcAngle(5, 2, 1, 1, 1, 0, 2, 3.21, 3.21, 5.21), 1e-3);
+        Assert.Equal(0, CalcEq.calcAngle(5, 1, 1, 0, 1, 1, 0, 3.21, 3.21, 5.21), 1e-5);
+        Assert.Equal(0, CalcEq.calcAngle(3, 1, 1, 1, 2, 2, 2, 5.431, 5.431, 5.431), 1e-5);
+        Assert.Equal(180, CalcEq.calcAngle(3, 1, 1, 1, -1, -1, -1, 5.431, 5.431, 5.431), 1e-5);
+        Assert.Equal(0, CalcEq.calcAngle(6, 1, 1, 0, 1, 1, 0, 4.59, 4.59, 2.96), 1e-5);
         Assert.Equal(45.067, CalcEq.calcAngle(6, 1, 0, 1, 0, 1, 1, 4.59, 4.59, 2.96), 1e-3);
         Assert.Equal(62.763, CalcEq.calcAngle(9, 1, 1, 0, 0, 1, 1, 4.76, 5.98, 6.48), 1e-3);
     }
